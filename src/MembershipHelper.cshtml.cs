@@ -22,7 +22,6 @@ namespace ASP
                 return Context.ApplicationInstance;
             }
         }
-        private static global::System.Action<global::System.IO.TextWriter> __razor_helper_writer;
         public static global::System.Web.WebPages.HelperResult AccountSummary()
         {
             return new global::System.Web.WebPages.HelperResult(__razor_helper_writer => {
