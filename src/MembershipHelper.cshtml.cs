@@ -88,4 +88,3 @@ namespace ASP
 
     }
 }
-#pragma warning restore 1591
